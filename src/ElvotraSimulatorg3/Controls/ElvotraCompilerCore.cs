@@ -200,6 +200,7 @@ namespace SyriFen
             else if (string.Compare(s, "4line", true) == 0) return 'c';
             else if (string.Compare(s, "2line", true) == 0) return 'c';
             else if (string.Compare(s, "4light", true) == 0) return 'c';
+            else if (string.Compare(s, "2light", true) == 0) return 'c';
             else if (string.Compare(s, "far", true) == 0) return 'c';
             else if (string.Compare(s, "fire", true) == 0) return 'c';
             else if (string.Compare(s, "if4line", true) == 0) return 'c';
@@ -838,6 +839,26 @@ namespace SyriFen
                             else errormessage(token, "endif", "miss enter", 1);
                         }
                         /*******endif********/
+
+                        /*********else********/
+                        else if (string.Compare(token, "else", true) == 0)
+                        {
+                            token = nexttoken(text, ref inputpc);
+                            if (tokentype(token) == 'e')
+                            {
+                                if (if1 < 1)
+                                {
+                                    errormessage(token, "else", "miss match else", 0);
+                                }
+                                else
+                                {
+                                    pc += 4;
+                                    endlinecount++;
+                                }
+                            }
+                            else errormessage(token, "else", "miss Enter", 1);
+                        }
+                        /*******else********/
 
                         /********elvotra*******/
                         else if (string.Compare(token, "elvotra", true) == 0)
@@ -2884,6 +2905,34 @@ namespace SyriFen
                                 errormessage(token, "endif", "miss Enter", 1);
                         }
                         /*******endif********/
+
+                        /*********else********/
+                        else if (string.Compare(token, "else", true) == 0)
+                        {
+                            token = nexttoken(text, ref inputpc);
+                            if (tokentype(token) == 'e')
+                            {
+                                if (if1 < 1)
+                                {
+                                    errormessage(token, "else", "miss match else", 0);
+                                }
+                                else
+                                {
+                                    iftype[if1 - 1] = 'e';
+                                    fesor[if3] = pc;
+                                    if3++;
+                                    program[pc] = 195;
+                                    program[pc + 1] = 195;
+                                    pc += 4;
+                                    program[fostack[if1 - 1] + 4] = (byte)(pc % 256);
+                                    program[fostack[if1 - 1] + 4 + 1] = (byte)(pc / 256);
+                                    endlinecount++;
+                                }
+                            }
+                            else
+                                errormessage(token, "else", "miss Enter", 1);
+                        }
+                        /*******else********/
 
                         /********elvotra*******/
                         else if (string.Compare(token, "elvotra", true) == 0)
