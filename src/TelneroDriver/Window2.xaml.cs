@@ -2040,7 +2040,6 @@ namespace SyriFen
                         itemsToCode();
                         code = code.ToLower();
                         ElvotraCompilerCore compiler = new ElvotraCompilerCore(code, p1, p2);
-                        compiler.Compile();
                         if (compiler.Compile())
                         {
                             error_Box.Visibility = System.Windows.Visibility.Hidden;
@@ -2074,6 +2073,7 @@ namespace SyriFen
                             error_Box.Visibility = System.Windows.Visibility.Visible;
                             
                         }
+                        compiler.Close();
                     }
                 }
                 catch
