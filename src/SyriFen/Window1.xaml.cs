@@ -1305,7 +1305,7 @@ namespace SyriFen
 
                 }
             }
-            if (line_count < 2) ok_btn.IsEnabled = true;
+            if (line_count < 2) ok_btn.IsEnabled = false;
 
             if (line_count == 0)
                 back_btn.IsEnabled = false;
