@@ -1162,7 +1162,8 @@ namespace SyriFen
         {
             try
             {
-                listBoxCode.Items.Clear();
+                list.Clear();
+                listBoxCode.ItemsSource = from a in list select a;
             }
             catch { }
         }
@@ -1173,6 +1174,7 @@ namespace SyriFen
         /// </summary>
         public void open_btn_Click(object sender, RoutedEventArgs e)
         {
+            itemsToCode();
             if (code != lastCode)
             {
                 if (MessageBox.Show("آیا می خواهید برنامه خود را ذخیره کنید؟", "روبورو", MessageBoxButton.YesNo,
@@ -1189,6 +1191,7 @@ namespace SyriFen
                             stream1.Write(System.Text.Encoding.ASCII.GetBytes(code), 0, code.Length);
                             stream1.Close();
                         }
+                        else return;
                     }
                     else
                     {
@@ -1214,7 +1217,7 @@ namespace SyriFen
                         stream1.Close();
                         lastCode = String.Copy(code);
                         lastPath = openFileDialog1.FileName;
-                        listBoxCode.Items.Clear();
+                        list.Clear();
                         codeToItems();
                     }
                 }
@@ -1240,6 +1243,7 @@ namespace SyriFen
                     strem1.Write(System.Text.Encoding.ASCII.GetBytes(code), 0, code.Length);
                     strem1.Close();
                 }
+                else return;
             }
             else
             {
@@ -2095,6 +2099,7 @@ namespace SyriFen
             {
                 try
                 {
+                    itemsToCode();
                     if (code != lastCode)
                     {
                         if (MessageBox.Show("آیا میخواهید برنامه خود را ذخیره کنید؟",
@@ -2111,6 +2116,7 @@ namespace SyriFen
                                     stream1.Write(System.Text.Encoding.ASCII.GetBytes(code), 0, code.Length);
                                     stream1.Close();
                                 }
+                                else return;
                             }
                             else
                             {
@@ -2169,6 +2175,7 @@ namespace SyriFen
                             strem1.Write(System.Text.Encoding.ASCII.GetBytes(code), 0, code.Length);
                             strem1.Close();
                         }
+                        else return;
                     }
                     else
                     {
@@ -2234,7 +2241,7 @@ namespace SyriFen
                     {
                         str = code.Substring(start);
                         fstr = getPersian(str);
-                        list.Insert(listBoxCode.SelectedIndex + 1, new Class2() { Id = start, Name = fstr, fcode = str });
+                        list.Add(new Class2() { Id = ind, Name = fstr, fcode = str });
                         break;
                     }
                     else
@@ -2500,6 +2507,7 @@ namespace SyriFen
         {
             try
             {
+                itemsToCode();
                 if (code != lastCode)
                 {
                     MessageBoxResult result = MessageBox.Show("آیا می خواهید برنامه خود را ذخیره کنید؟?",
@@ -2521,6 +2529,7 @@ namespace SyriFen
                                 strem1.Write(System.Text.Encoding.ASCII.GetBytes(code), 0, code.Length);
                                 strem1.Close();
                             }
+                            else return;
                         }
                         else
                         {
