@@ -1163,7 +1163,9 @@ namespace SyriFen
             try
             {
                 list.Clear();
-                listBoxCode.ItemsSource = from a in list select a;
+                IEnumerable<Class2> query1 = from a in list
+                                             select a;
+                listBoxCode.ItemsSource = query1;
             }
             catch { }
         }
