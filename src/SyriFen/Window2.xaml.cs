@@ -20,7 +20,7 @@ namespace SyriFen
     {
         private int pc, sendPc, sendState;
         byte[] program;
-        System.IO.Ports.SerialPort hcome;
+        System.IO.Ports.SerialPort serialPort;
 
         /// <summary>
         /// 1:حسگر 2 خط بالا
@@ -68,20 +68,20 @@ namespace SyriFen
        
         private string portName = "COM20";
 
-        /// <param name="param1">1:حسگر 2 خط بالا</param>
-        /// <param name="param2">2:حسگر 2 خط پایین</param>
-        /// <param name="param3">1:تابع port1</param>
-        /// <param name="param4">2:تابع port2</param>
-        /// <param name="param5">نام پورت</param>
-        public Window2(string param1 = "", string param2 = "", 
-            int param3 = 0, int param4 = 0, string param5 = "")
+        /// <param name="chip1">1:حسگر 2 خط بالا</param>
+        /// <param name="chip2">2:حسگر 2 خط پایین</param>
+        /// <param name="pi1">1:تابع port1</param>
+        /// <param name="pi2">2:تابع port2</param>
+        /// <param name="com">نام پورت</param>
+        public Window2(string chip1 = "", string chip2 = "", 
+            int pi1 = 0, int pi2 = 0, string com = "")
         {
             
-            if (param5 != "") portName = param5;
-            command1 = param1;
-            command2 = param2;
-            p1 = param3;
-            p2 = param4;
+            if (com != "") portName = com;
+            command1 = chip1;
+            command2 = chip2;
+            p1 = pi1;
+            p2 = pi2;
             InitializeComponent();
             this.listBoxCode.DisplayMemberPath = "Name";
             this.listBoxCode.SelectedValuePath = "Id";
@@ -146,10 +146,10 @@ namespace SyriFen
             var hwnd = new System.Windows.Interop.WindowInteropHelper(this);
             IntPtr sysMenu = GetSystemMenu(hwnd.Handle, false);
             DeleteMenu(sysMenu, SC_CLOSE, 0);
-            hcome = new System.IO.Ports.SerialPort(portName);
-            hcome.BaudRate = 4800;
-            hcome.Parity = Parity.None;
-            hcome.StopBits = StopBits.One;
+            serialPort = new System.IO.Ports.SerialPort(portName);
+            serialPort.BaudRate = 4800;
+            serialPort.Parity = Parity.None;
+            serialPort.StopBits = StopBits.One;
            
             switch (command1)
             {
@@ -188,8 +188,8 @@ namespace SyriFen
 
         private void back_btn_Click(object sender, RoutedEventArgs e)
         {
-            if (hcome != null)
-                hcome.Close();
+            if (serialPort != null)
+                serialPort.Close();
             Window1 w1 = new Window1(p1, p2);
             this.Close();
             w1.ShowDialog();
@@ -1213,9 +1213,9 @@ namespace SyriFen
                     stream1 = openFileDialog1.OpenFile();
                     if (stream1.CanRead)
                     {
-                        byte[] boja = new byte[stream1.Length];
-                        stream1.Read(boja, 0, (int)stream1.Length);
-                        code = System.Text.Encoding.ASCII.GetString(boja);
+                        byte[] buffer = new byte[stream1.Length];
+                        stream1.Read(buffer, 0, (int)stream1.Length);
+                        code = System.Text.Encoding.ASCII.GetString(buffer);
                         stream1.Close();
                         lastCode = String.Copy(code);
                         lastPath = openFileDialog1.FileName;
@@ -1241,17 +1241,17 @@ namespace SyriFen
                 if (saveFileDialog1.ShowDialog() == true)
                 {
                     lastPath = saveFileDialog1.FileName;
-                    Stream strem1 = saveFileDialog1.OpenFile();
-                    strem1.Write(System.Text.Encoding.ASCII.GetBytes(code), 0, code.Length);
-                    strem1.Close();
+                    Stream stream1 = saveFileDialog1.OpenFile();
+                    stream1.Write(System.Text.Encoding.ASCII.GetBytes(code), 0, code.Length);
+                    stream1.Close();
                 }
                 else return;
             }
             else
             {
-                Stream strem1 = new FileStream(lastPath,FileMode.Create);
-                strem1.Write(System.Text.Encoding.ASCII.GetBytes(code), 0, code.Length);
-                strem1.Close();
+                Stream stream1 = new FileStream(lastPath,FileMode.Create);
+                stream1.Write(System.Text.Encoding.ASCII.GetBytes(code), 0, code.Length);
+                stream1.Close();
             }
             lastCode = String.Copy(code);
         }
@@ -1265,9 +1265,9 @@ namespace SyriFen
             if (saveFileDialog1.ShowDialog(this) == true)
             {
                 lastPath = saveFileDialog1.FileName;
-                Stream strem1=new FileStream(lastPath,FileMode.Create);
-                strem1.Write(System.Text.Encoding.ASCII.GetBytes(code), 0, code.Length);
-                strem1.Close();
+                Stream stream1=new FileStream(lastPath,FileMode.Create);
+                stream1.Write(System.Text.Encoding.ASCII.GetBytes(code), 0, code.Length);
+                stream1.Close();
             }
         }
 
@@ -1276,13 +1276,13 @@ namespace SyriFen
         /// </summary>
         public void load_btn_Click(object sender, RoutedEventArgs e)
         {
-            if (hcome != null)
+            if (serialPort != null)
             {
-                if (hcome.IsOpen)
-                    hcome.Close();
+                if (serialPort.IsOpen)
+                    serialPort.Close();
             } try
             {
-                hcome.Open();
+                serialPort.Open();
                 string error = "";
                 itemsToCode();
                 code = code.ToLower();
@@ -1333,21 +1333,21 @@ namespace SyriFen
                     end_command[0] = 0xaa;
                 else
                     end_command[0] = program[sendPc - 1];
-                if(hcome!=null)
-                hcome.Write(end_command, 0, 1);
+                if(serialPort!=null)
+                serialPort.Write(end_command, 0, 1);
                 sendPc++;
                 sendState = 0;
             }
             else if (sendState == 0)
             {
-                if(hcome!=null)
-                hcome.Write(end_command, 0, 1);
+                if(serialPort!=null)
+                serialPort.Write(end_command, 0, 1);
                 sendState = 1;
             }
             else
             {
-                if (hcome != null)
-                    hcome.Write(end_command, 0, 1);
+                if (serialPort != null)
+                    serialPort.Write(end_command, 0, 1);
                 sendPc = 0;
                 timer1.Stop();
                 Panel1.Visibility = System.Windows.Visibility.Hidden;
@@ -1370,7 +1370,6 @@ namespace SyriFen
             string s = "";
             if (command_cmbo.SelectedIndex != -1)
             {
-                string hh = ((command_cmbo.SelectedItem)).ToString();
                 if (command_cmbo.Items[command_cmbo.SelectedIndex].ToString().ToLower() == "system.windows.controls.comboboxitem: برو به")								//Goto
                 {
                     if (param_txb.Text != String.Empty)
@@ -1760,7 +1759,6 @@ namespace SyriFen
             string s = "";
             if (command_cmbo.SelectedIndex != -1)
             {
-                string hh = ((command_cmbo.SelectedItem)).ToString();
                 if (command_cmbo.Items[command_cmbo.SelectedIndex].ToString().ToLower() == "system.windows.controls.comboboxitem: برو به")								//Goto
                 {
                     s = s + "برو به  " + param_txb.Text;
@@ -1972,7 +1970,7 @@ namespace SyriFen
                     }
 
                 }
-                else if (hh.ToLower() == ("حسگر پراكسيميتي"))		//if شماره خط
+                else if (command_cmbo.Items[command_cmbo.SelectedIndex].ToString().ToLower() == ("حسگر پراكسيميتي"))		//if شماره خط
                 {
                     if (param1_cmbo.SelectedIndex != -1 && param2_cmbo.SelectedIndex != -1 && param3_cmbo.SelectedIndex != -1)
                     {
@@ -2028,11 +2026,11 @@ namespace SyriFen
             {
                 try
                 {
-                    if (hcome != null && !hcome.IsOpen)
+                    if (serialPort != null && !serialPort.IsOpen)
                     {
                         try
                         {
-                            hcome.Open();
+                            serialPort.Open();
                         }
                         catch(Exception er)
                         {
@@ -2138,9 +2136,9 @@ namespace SyriFen
                             stream1 = openFileDialog1.OpenFile();
                             if (stream1.CanRead)
                             {
-                                byte[] boja = new byte[stream1.Length];
-                                stream1.Read(boja, 0, (int)stream1.Length);
-                                code = System.Text.Encoding.ASCII.GetString(boja);
+                                byte[] buffer = new byte[stream1.Length];
+                                stream1.Read(buffer, 0, (int)stream1.Length);
+                                code = System.Text.Encoding.ASCII.GetString(buffer);
                                 stream1.Close();
                                 lastCode = String.Copy(code);
                                 lastPath = openFileDialog1.FileName;
@@ -2173,17 +2171,17 @@ namespace SyriFen
                         if (saveFileDialog1.ShowDialog() == true)
                         {
                             lastPath = saveFileDialog1.FileName;
-                            Stream strem1 = saveFileDialog1.OpenFile();
-                            strem1.Write(System.Text.Encoding.ASCII.GetBytes(code), 0, code.Length);
-                            strem1.Close();
+                            Stream stream1 = saveFileDialog1.OpenFile();
+                            stream1.Write(System.Text.Encoding.ASCII.GetBytes(code), 0, code.Length);
+                            stream1.Close();
                         }
                         else return;
                     }
                     else
                     {
-                        Stream strem1 = new FileStream(lastPath, FileMode.Create);
-                        strem1.Write(System.Text.Encoding.ASCII.GetBytes(code), 0, code.Length);
-                        strem1.Close();
+                        Stream stream1 = new FileStream(lastPath, FileMode.Create);
+                        stream1.Write(System.Text.Encoding.ASCII.GetBytes(code), 0, code.Length);
+                        stream1.Close();
                     }
                     lastCode = String.Copy(code);
                 }
@@ -2200,9 +2198,9 @@ namespace SyriFen
                     if (saveFileDialog1.ShowDialog(this) == true)
                     {
                         lastPath = saveFileDialog1.FileName;
-                        Stream strem1 = new FileStream(lastPath, FileMode.Create);
-                        strem1.Write(System.Text.Encoding.ASCII.GetBytes(code), 0, code.Length);
-                        strem1.Close();
+                        Stream stream1 = new FileStream(lastPath, FileMode.Create);
+                        stream1.Write(System.Text.Encoding.ASCII.GetBytes(code), 0, code.Length);
+                        stream1.Close();
                     }
                 }
                 catch { }
@@ -2527,20 +2525,20 @@ namespace SyriFen
                             if (saveFileDialog1.ShowDialog() == true)
                             {
                                 lastPath = saveFileDialog1.FileName;
-                                Stream strem1 = new FileStream(lastPath, FileMode.Create);
-                                strem1.Write(System.Text.Encoding.ASCII.GetBytes(code), 0, code.Length);
-                                strem1.Close();
+                                Stream stream1 = new FileStream(lastPath, FileMode.Create);
+                                stream1.Write(System.Text.Encoding.ASCII.GetBytes(code), 0, code.Length);
+                                stream1.Close();
                             }
                             else return;
                         }
                         else
                         {
-                            Stream strem1 = new FileStream(lastPath, FileMode.Create);
-                            strem1.Write(System.Text.Encoding.ASCII.GetBytes(code), 0, code.Length);
-                            strem1.Close();
+                            Stream stream1 = new FileStream(lastPath, FileMode.Create);
+                            stream1.Write(System.Text.Encoding.ASCII.GetBytes(code), 0, code.Length);
+                            stream1.Close();
                         }
-                        if (hcome != null)
-                            hcome.Close();
+                        if (serialPort != null)
+                            serialPort.Close();
                         Close();
                     }
                     else if (result == MessageBoxResult.No)
@@ -2548,7 +2546,7 @@ namespace SyriFen
                         if (MessageBox.Show("براي خروج اطمينان داريد؟",
                             "روبورو", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
                         {
-                            if (hcome != null) hcome.Close();
+                            if (serialPort != null) serialPort.Close();
                             Close();
                         }
                     }
@@ -2558,7 +2556,7 @@ namespace SyriFen
                     if (MessageBox.Show("براي خروج اطمينان داريد؟",
                     "روبورو", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
                     {
-                        if (hcome != null) hcome.Close();
+                        if (serialPort != null) serialPort.Close();
                         Close();
                     }
                 }
@@ -2579,11 +2577,11 @@ namespace SyriFen
             {
                 try
                 {
-                    hcome = new System.IO.Ports.SerialPort(portName);
-                    hcome.BaudRate = 4800;
-                    hcome.Parity = Parity.None;
-                    hcome.StopBits = StopBits.One;
-                    hcome.Open();
+                    serialPort = new System.IO.Ports.SerialPort(portName);
+                    serialPort.BaudRate = 4800;
+                    serialPort.Parity = Parity.None;
+                    serialPort.StopBits = StopBits.One;
+                    serialPort.Open();
                     panel2.Visibility = Visibility.Hidden;
                 }
                 catch (Exception er)
@@ -2593,7 +2591,7 @@ namespace SyriFen
             }
             else
             {
-                hcome = null;
+                serialPort = null;
                 panel2.Visibility = Visibility.Hidden;
             }
 
