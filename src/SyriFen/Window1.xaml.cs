@@ -499,10 +499,10 @@ namespace SyriFen
             if (line_count > 0)
                 back_btn.IsEnabled = true;
         }
-        public Window1(string par)
+        public Window1(string com)
         {
             InitializeComponent();
-            COM = par;
+            COM = com;
         }
         const uint SC_CLOSE = 0xF060;
         [System.Runtime.InteropServices.DllImport("user32.dll")]
@@ -512,8 +512,8 @@ namespace SyriFen
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
-            var Properties = new WindowInteropHelper(this);
-            var sysMenu = GetSystemMenu(Properties.Handle, false);
+            var hwnd = new WindowInteropHelper(this);
+            var sysMenu = GetSystemMenu(hwnd.Handle, false);
             DeleteMenu(sysMenu, SC_CLOSE, 0);
         }
 
