@@ -23,8 +23,8 @@ namespace SyriFen
 
         private labtab[] tab = new labtab[300];
 
-        public int t1 = 0;
-        public int t2 = 0;
+        public int module1 = 0;
+        public int module2 = 0;
 
         private int error = 0; // error counter
 
@@ -36,11 +36,11 @@ namespace SyriFen
         private int send_pc = 0;
         private int testpc = 0;
 
-        public ElvotraCompilerCore(string code, int pa1 = 0, int pa2 = 0)
+        public ElvotraCompilerCore(string code, int module1 = 0, int module2 = 0)
         {
             this.text = code;
-            this.t1 = pa1;
-            this.t2 = pa2;
+            this.module1 = module1;
+            this.module2 = module2;
             this.errorMessage = "";
             this.program = new byte[8000];
         }
@@ -2355,30 +2355,30 @@ namespace SyriFen
 
                                     if (tet == 1)
                                     {
-                                        if (t1 == 62 || t2 == 62)
+                                        if (module1 == 62 || module2 == 62)
                                             temp1 = 24;
-                                        else if (t1 == 61 || t2 == 61)
+                                        else if (module1 == 61 || module2 == 61)
                                             temp1 = 28;
                                     }
                                     else if (tet == 2)
                                     {
-                                        if (t1 == 62 || t2 == 62)
+                                        if (module1 == 62 || module2 == 62)
                                             temp1 = 19;
-                                        else if (t1 == 61 || t2 == 61)
+                                        else if (module1 == 61 || module2 == 61)
                                             temp1 = 25;
                                     }
                                     else if (tet == 3)
                                     {
-                                        if (t1 == 62 || t2 == 62)
+                                        if (module1 == 62 || module2 == 62)
                                             temp1 = 22;
-                                        else if (t1 == 61 || t2 == 61)
+                                        else if (module1 == 61 || module2 == 61)
                                             temp1 = 26;
                                     }
                                     else if (tet == 4)
                                     {
-                                        if (t1 == 62 || t2 == 62)
+                                        if (module1 == 62 || module2 == 62)
                                             temp1 = 23;
-                                        else if (t1 == 61 || t2 == 61)
+                                        else if (module1 == 61 || module2 == 61)
                                             temp1 = 27;
                                     }
 
@@ -3277,24 +3277,24 @@ namespace SyriFen
                                     int temp1 = 0;
                                     if (ifc1 == 1)
                                     {
-                                        if (t1 == 22)
+                                        if (module1 == 22)
                                             temp1 = 23;
-                                        else if (t2 == 22)
+                                        else if (module2 == 22)
                                             temp1 = 23;
-                                        else if (t1 == 21)
+                                        else if (module1 == 21)
                                             temp1 = 27;
-                                        else if (t2 == 21)
+                                        else if (module2 == 21)
                                             temp1 = 27;
                                     }
                                     else if (ifc1 == 2)
                                     {
-                                        if (t1 == 22)
+                                        if (module1 == 22)
                                             temp1 = 24;
-                                        else if (t2 == 22)
+                                        else if (module2 == 22)
                                             temp1 = 24;
-                                        else if (t1 == 21)
+                                        else if (module1 == 21)
                                             temp1 = 28;
-                                        else if (t2 == 21)
+                                        else if (module2 == 21)
                                             temp1 = 28;
                                     }
                                     token = nexttoken(text, ref inputpc);
@@ -3549,30 +3549,30 @@ namespace SyriFen
                                     int temp1 = 0;
                                     if (ifc1 == 1)
                                     {
-                                        if (t1 == 42 || t2 == 42)
+                                        if (module1 == 42 || module2 == 42)
                                             temp1 = 22;
-                                        else if (t1 == 41 || t2 == 41)
+                                        else if (module1 == 41 || module2 == 41)
                                             temp1 = 26;
                                     }
                                     else if (ifc1 == 2)
                                     {
-                                        if (t1 == 42 || t2 == 42)
+                                        if (module1 == 42 || module2 == 42)
                                             temp1 = 23;
-                                        else if (t1 == 41 || t2 == 41)
+                                        else if (module1 == 41 || module2 == 41)
                                             temp1 = 27;
                                     }
                                     else if (ifc1 == 3)
                                     {
-                                        if (t1 == 42 || t2 == 42)
+                                        if (module1 == 42 || module2 == 42)
                                             temp1 = 24;
-                                        else if (t1 == 41 || t2 == 41)
+                                        else if (module1 == 41 || module2 == 41)
                                             temp1 = 28;
                                     }
                                     else if (ifc1 == 4)
                                     {
-                                        if (t1 == 42 || t2 == 42)
+                                        if (module1 == 42 || module2 == 42)
                                             temp1 = 19;
-                                        else if (t1 == 41 || t2 == 41)
+                                        else if (module1 == 41 || module2 == 41)
                                             temp1 = 25;
                                     }
                                     token = nexttoken(text, ref inputpc);
@@ -3689,24 +3689,24 @@ namespace SyriFen
                                     int temp1 = 0;
                                     if (ifc1 == 1)
                                     {
-                                        if (t1 == 22)
+                                        if (module1 == 22)
                                             temp1 = 22;
-                                        else if (t2 == 22)
+                                        else if (module2 == 22)
                                             temp1 = 22;
-                                        else if (t1 == 21)
+                                        else if (module1 == 21)
                                             temp1 = 26;
-                                        else if (t2 == 21)
+                                        else if (module2 == 21)
                                             temp1 = 26;
                                     }
                                     else if (ifc1 == 2)
                                     {
-                                        if (t1 == 22)
+                                        if (module1 == 22)
                                             temp1 = 19;
-                                        else if (t2 == 22)
+                                        else if (module2 == 22)
                                             temp1 = 19;
-                                        else if (t1 == 21)
+                                        else if (module1 == 21)
                                             temp1 = 25;
-                                        else if (t2 == 21)
+                                        else if (module2 == 21)
                                             temp1 = 25;
                                     }
                                     token = nexttoken(text, ref inputpc);
@@ -3823,30 +3823,30 @@ namespace SyriFen
                                     int temp1 = 0;
                                     if (ifc1 == 1)
                                     {
-                                        if (t1 == 52 || t2 == 52)
+                                        if (module1 == 52 || module2 == 52)
                                             temp1 = 22;
-                                        else if (t1 == 51 || t2 == 51)
+                                        else if (module1 == 51 || module2 == 51)
                                             temp1 = 26;
                                     }
                                     else if (ifc1 == 2)
                                     {
-                                        if (t1 == 52 || t2 == 52)
+                                        if (module1 == 52 || module2 == 52)
                                             temp1 = 23;
-                                        else if (t1 == 51 || t2 == 51)
+                                        else if (module1 == 51 || module2 == 51)
                                             temp1 = 27;
                                     }
                                     else if (ifc1 == 3)
                                     {
-                                        if (t1 == 52 || t2 == 52)
+                                        if (module1 == 52 || module2 == 52)
                                             temp1 = 24;
-                                        else if (t1 == 51 || t2 == 51)
+                                        else if (module1 == 51 || module2 == 51)
                                             temp1 = 28;
                                     }
                                     else if (ifc1 == 4)
                                     {
-                                        if (t1 == 52 || t2 == 52)
+                                        if (module1 == 52 || module2 == 52)
                                             temp1 = 19;
-                                        else if (t1 == 51 || t2 == 51)
+                                        else if (module1 == 51 || module2 == 51)
                                             temp1 = 25;
                                     }
                                     token = nexttoken(text, ref inputpc);
@@ -3959,16 +3959,16 @@ namespace SyriFen
                                 int temp1 = 0;
                                 if (ifc1 == 13)
                                 {
-                                    if (t1 == 12 || t2 == 12)
+                                    if (module1 == 12 || module2 == 12)
                                         temp1 = 24;
-                                    else if (t1 == 11 || t2 == 11)
+                                    else if (module1 == 11 || module2 == 11)
                                         temp1 = 28;
                                 }
                                 else if (ifc1 == 12)
                                 {
-                                    if (t1 == 12 || t2 == 12)
+                                    if (module1 == 12 || module2 == 12)
                                         temp1 = 19;
-                                    else if (t1 == 11 || t2 == 11)
+                                    else if (module1 == 11 || module2 == 11)
                                         temp1 = 12;
                                 }
                                 token = nexttoken(text, ref inputpc);
@@ -4025,30 +4025,30 @@ namespace SyriFen
                                     int temp1 = 0;
                                     if (ifc1 == 1)
                                     {
-                                        if (t1 == 32 || t2 == 32)
+                                        if (module1 == 32 || module2 == 32)
                                             temp1 = 19;
-                                        else if (t1 == 31 || t2 == 31)
+                                        else if (module1 == 31 || module2 == 31)
                                             temp1 = 25;
                                     }
                                     else if (ifc1 == 2)
                                     {
-                                        if (t1 == 32 || t2 == 32)
+                                        if (module1 == 32 || module2 == 32)
                                             temp1 = 22;
-                                        else if (t1 == 31 || t2 == 31)
+                                        else if (module1 == 31 || module2 == 31)
                                             temp1 = 26;
                                     }
                                     else if (ifc1 == 3)
                                     {
-                                        if (t1 == 32 || t2 == 32)
+                                        if (module1 == 32 || module2 == 32)
                                             temp1 = 24;
-                                        else if (t1 == 31 || t2 == 31)
+                                        else if (module1 == 31 || module2 == 31)
                                             temp1 = 28;
                                     }
                                     else if (ifc1 == 4)
                                     {
-                                        if (t1 == 32 || t2 == 32)
+                                        if (module1 == 32 || module2 == 32)
                                             temp1 = 23;
-                                        else if (t1 == 31 || t2 == 31)
+                                        else if (module1 == 31 || module2 == 31)
                                             temp1 = 27;
                                     }
                                     token = nexttoken(text, ref inputpc);
@@ -4164,30 +4164,30 @@ namespace SyriFen
                                     int temp1 = 0;
                                     if (ifc1 == 1)
                                     {
-                                        if (t1 == 72 || t2 == 72)
+                                        if (module1 == 72 || module2 == 72)
                                             temp1 = 22;
-                                        else if (t1 == 71 || t2 == 71)
+                                        else if (module1 == 71 || module2 == 71)
                                             temp1 = 26;
                                     }
                                     else if (ifc1 == 2)
                                     {
-                                        if (t1 == 72 || t2 == 72)
+                                        if (module1 == 72 || module2 == 72)
                                             temp1 = 19;
-                                        else if (t1 == 71 || t2 == 71)
+                                        else if (module1 == 71 || module2 == 71)
                                             temp1 = 25;
                                     }
                                     else if (ifc1 == 3)
                                     {
-                                        if (t1 == 72 || t2 == 72)
+                                        if (module1 == 72 || module2 == 72)
                                             temp1 = 24;
-                                        else if (t1 == 71 || t2 == 71)
+                                        else if (module1 == 71 || module2 == 71)
                                             temp1 = 28;
                                     }
                                     else if (ifc1 == 4)
                                     {
-                                        if (t1 == 72 || t2 == 72)
+                                        if (module1 == 72 || module2 == 72)
                                             temp1 = 23;
-                                        else if (t1 == 71 || t2 == 71)
+                                        else if (module1 == 71 || module2 == 71)
                                             temp1 = 27;
                                     }
                                     token = nexttoken(text, ref inputpc);
@@ -4719,30 +4719,30 @@ namespace SyriFen
                                                         temp1 = 0;
                                                         if (rem2 == 1)
                                                         {
-                                                            if (t1 == 42 || t2 == 42)
+                                                            if (module1 == 42 || module2 == 42)
                                                                 temp1 = 22;
-                                                            else if (t1 == 41 || t2 == 41)
+                                                            else if (module1 == 41 || module2 == 41)
                                                                 temp1 = 26;
                                                         }
                                                         else if (rem2 == 2)
                                                         {
-                                                            if (t1 == 42 || t2 == 42)
+                                                            if (module1 == 42 || module2 == 42)
                                                                 temp1 = 23;
-                                                            else if (t1 == 41 || t2 == 41)
+                                                            else if (module1 == 41 || module2 == 41)
                                                                 temp1 = 27;
                                                         }
                                                         else if (rem2 == 3)
                                                         {
-                                                            if (t1 == 42 || t2 == 42)
+                                                            if (module1 == 42 || module2 == 42)
                                                                 temp1 = 24;
-                                                            else if (t1 == 41 || t2 == 41)
+                                                            else if (module1 == 41 || module2 == 41)
                                                                 temp1 = 28;
                                                         }
                                                         else if (rem2 == 4)
                                                         {
-                                                            if (t1 == 42 || t2 == 42)
+                                                            if (module1 == 42 || module2 == 42)
                                                                 temp1 = 19;
-                                                            else if (t1 == 41 || t2 == 41)
+                                                            else if (module1 == 41 || module2 == 41)
                                                                 temp1 = 25;
                                                         }
                                                         token = nexttoken(text, ref inputpc);
@@ -4791,24 +4791,24 @@ namespace SyriFen
                                                         temp1 = 0;
                                                         if (rem2 == 1)
                                                         {
-                                                            if (t1 == 22)
+                                                            if (module1 == 22)
                                                                 temp1 = 23;
-                                                            else if (t2 == 22)
+                                                            else if (module2 == 22)
                                                                 temp1 = 23;
-                                                            else if (t1 == 21)
+                                                            else if (module1 == 21)
                                                                 temp1 = 27;
-                                                            else if (t2 == 21)
+                                                            else if (module2 == 21)
                                                                 temp1 = 27;
                                                         }
                                                         else if (rem2 == 2)
                                                         {
-                                                            if (t1 == 22)
+                                                            if (module1 == 22)
                                                                 temp1 = 24;
-                                                            else if (t2 == 22)
+                                                            else if (module2 == 22)
                                                                 temp1 = 24;
-                                                            else if (t1 == 21)
+                                                            else if (module1 == 21)
                                                                 temp1 = 28;
-                                                            else if (t2 == 21)
+                                                            else if (module2 == 21)
                                                                 temp1 = 28;
                                                         }
                                                         token = nexttoken(text, ref inputpc);
@@ -4857,24 +4857,24 @@ namespace SyriFen
                                                         temp1 = 0;
                                                         if (rem2 == 1)
                                                         {
-                                                            if (t1 == 22)
+                                                            if (module1 == 22)
                                                                 temp1 = 22;
-                                                            else if (t2 == 22)
+                                                            else if (module2 == 22)
                                                                 temp1 = 22;
-                                                            else if (t1 == 21)
+                                                            else if (module1 == 21)
                                                                 temp1 = 26;
-                                                            else if (t2 == 21)
+                                                            else if (module2 == 21)
                                                                 temp1 = 26;
                                                         }
                                                         else if (rem2 == 2)
                                                         {
-                                                            if (t1 == 22)
+                                                            if (module1 == 22)
                                                                 temp1 = 19;
-                                                            else if (t2 == 22)
+                                                            else if (module2 == 22)
                                                                 temp1 = 19;
-                                                            else if (t1 == 21)
+                                                            else if (module1 == 21)
                                                                 temp1 = 25;
-                                                            else if (t2 == 21)
+                                                            else if (module2 == 21)
                                                                 temp1 = 25;
                                                         }
                                                         token = nexttoken(text, ref inputpc);
@@ -4923,30 +4923,30 @@ namespace SyriFen
                                                         temp1 = 0;
                                                         if (rem2 == 1)
                                                         {
-                                                            if (t1 == 52 || t2 == 52)
+                                                            if (module1 == 52 || module2 == 52)
                                                                 temp1 = 22;
-                                                            else if (t1 == 51 || t2 == 51)
+                                                            else if (module1 == 51 || module2 == 51)
                                                                 temp1 = 26;
                                                         }
                                                         else if (rem2 == 2)
                                                         {
-                                                            if (t1 == 52 || t2 == 52)
+                                                            if (module1 == 52 || module2 == 52)
                                                                 temp1 = 23;
-                                                            else if (t1 == 51 || t2 == 51)
+                                                            else if (module1 == 51 || module2 == 51)
                                                                 temp1 = 27;
                                                         }
                                                         else if (rem2 == 3)
                                                         {
-                                                            if (t1 == 52 || t2 == 52)
+                                                            if (module1 == 52 || module2 == 52)
                                                                 temp1 = 24;
-                                                            else if (t1 == 51 || t2 == 51)
+                                                            else if (module1 == 51 || module2 == 51)
                                                                 temp1 = 28;
                                                         }
                                                         else if (rem2 == 4)
                                                         {
-                                                            if (t1 == 52 || t2 == 52)
+                                                            if (module1 == 52 || module2 == 52)
                                                                 temp1 = 19;
-                                                            else if (t1 == 51 || t2 == 51)
+                                                            else if (module1 == 51 || module2 == 51)
                                                                 temp1 = 25;
                                                         }
                                                         token = nexttoken(text, ref inputpc);
@@ -4995,30 +4995,30 @@ namespace SyriFen
                                                         temp1 = 0;
                                                         if (rem2 == 1)
                                                         {
-                                                            if (t1 == 32 || t2 == 32)
+                                                            if (module1 == 32 || module2 == 32)
                                                                 temp1 = 19;
-                                                            else if (t1 == 31 || t2 == 31)
+                                                            else if (module1 == 31 || module2 == 31)
                                                                 temp1 = 25;
                                                         }
                                                         else if (rem2 == 2)
                                                         {
-                                                            if (t1 == 32 || t2 == 32)
+                                                            if (module1 == 32 || module2 == 32)
                                                                 temp1 = 22;
-                                                            else if (t1 == 31 || t2 == 31)
+                                                            else if (module1 == 31 || module2 == 31)
                                                                 temp1 = 26;
                                                         }
                                                         else if (rem2 == 3)
                                                         {
-                                                            if (t1 == 32 || t2 == 32)
+                                                            if (module1 == 32 || module2 == 32)
                                                                 temp1 = 24;
-                                                            else if (t1 == 31 || t2 == 31)
+                                                            else if (module1 == 31 || module2 == 31)
                                                                 temp1 = 28;
                                                         }
                                                         else if (rem2 == 4)
                                                         {
-                                                            if (t1 == 32 || t2 == 32)
+                                                            if (module1 == 32 || module2 == 32)
                                                                 temp1 = 23;
-                                                            else if (t1 == 31 || t2 == 31)
+                                                            else if (module1 == 31 || module2 == 31)
                                                                 temp1 = 27;
                                                         }
                                                         token = nexttoken(text, ref inputpc);
@@ -5066,30 +5066,30 @@ namespace SyriFen
                                                         temp1 = 0;
                                                         if (rem2 == 1)
                                                         {
-                                                            if (t1 == 72 || t2 == 72)
+                                                            if (module1 == 72 || module2 == 72)
                                                                 temp1 = 22;
-                                                            else if (t1 == 71 || t2 == 71)
+                                                            else if (module1 == 71 || module2 == 71)
                                                                 temp1 = 26;
                                                         }
                                                         else if (rem2 == 2)
                                                         {
-                                                            if (t1 == 72 || t2 == 72)
+                                                            if (module1 == 72 || module2 == 72)
                                                                 temp1 = 19;
-                                                            else if (t1 == 71 || t2 == 71)
+                                                            else if (module1 == 71 || module2 == 71)
                                                                 temp1 = 25;
                                                         }
                                                         else if (rem2 == 3)
                                                         {
-                                                            if (t1 == 72 || t2 == 72)
+                                                            if (module1 == 72 || module2 == 72)
                                                                 temp1 = 24;
-                                                            else if (t1 == 71 || t2 == 71)
+                                                            else if (module1 == 71 || module2 == 71)
                                                                 temp1 = 28;
                                                         }
                                                         else if (rem2 == 4)
                                                         {
-                                                            if (t1 == 72 || t2 == 72)
+                                                            if (module1 == 72 || module2 == 72)
                                                                 temp1 = 23;
-                                                            else if (t1 == 71 || t2 == 71)
+                                                            else if (module1 == 71 || module2 == 71)
                                                                 temp1 = 27;
                                                         }
                                                         token = nexttoken(text, ref inputpc);
@@ -5137,24 +5137,24 @@ namespace SyriFen
                                                         temp1 = 0;
                                                         if (rem2 == 1)
                                                         {
-                                                            if (t1 == 92)
+                                                            if (module1 == 92)
                                                                 temp1 = 22;
-                                                            else if (t2 == 92)
+                                                            else if (module2 == 92)
                                                                 temp1 = 22;
-                                                            else if (t1 == 91)
+                                                            else if (module1 == 91)
                                                                 temp1 = 26;
-                                                            else if (t2 == 91)
+                                                            else if (module2 == 91)
                                                                 temp1 = 26;
                                                         }
                                                         else if (rem2 == 2)
                                                         {
-                                                            if (t1 == 92)
+                                                            if (module1 == 92)
                                                                 temp1 = 24;
-                                                            else if (t2 == 92)
+                                                            else if (module2 == 92)
                                                                 temp1 = 24;
-                                                            else if (t1 == 91)
+                                                            else if (module1 == 91)
                                                                 temp1 = 28;
-                                                            else if (t2 == 91)
+                                                            else if (module2 == 91)
                                                                 temp1 = 28;
                                                         }
                                                         token = nexttoken(text, ref inputpc);
