@@ -2089,10 +2089,10 @@ namespace SyriFen
             int if1, if3, fcount;
             char[] iftype = new char[1000];
             char pointertoken;
-            int[] fostack = new int[200];
-            int[] fein = new int[200];
-            int[] fesor = new int[200];
-            int[] christes = new int[200];
+            int[] ifstack = new int[200];
+            int[] forreg = new int[200];
+            int[] elsestack = new int[200];
+            int[] forstack = new int[200];
             string token = "";
             error = 0;
             pc = 0;
@@ -2342,7 +2342,7 @@ namespace SyriFen
                         else if (string.Compare(token, "ifinput", true) == 0)
                         {
                             iftype[if1] = '\0';
-                            fostack[if1] = pc;
+                            ifstack[if1] = pc;
                             if1++;
                             token = nexttoken(text, ref inputpc);
                             if (token == ".")
@@ -2549,8 +2549,8 @@ namespace SyriFen
                                                         program[pc + 5] = 0;
                                                         program[pc + 6] = 0;
                                                         program[pc + 7] = 0;
-                                                        christes[fcount] = pc;
-                                                        fein[fcount] = ffee;
+                                                        forstack[fcount] = pc;
+                                                        forreg[fcount] = ffee;
                                                         fcount++;
                                                         pc += 8;
                                                     }
@@ -2584,8 +2584,8 @@ namespace SyriFen
                                                             program[pc + 5] = 0;
                                                             program[pc + 6] = 0;
                                                             program[pc + 7] = 0;
-                                                            christes[fcount] = pc;
-                                                            fein[fcount] = ffee;
+                                                            forstack[fcount] = pc;
+                                                            forreg[fcount] = ffee;
                                                             fcount++;
                                                             pc += 8;
                                                         }
@@ -2629,15 +2629,15 @@ namespace SyriFen
                                 endlinecount++;
                                 program[pc] = 200;
                                 program[pc + 1] = 200;
-                                program[pc + 2] = (byte)fein[fcount];
+                                program[pc + 2] = (byte)forreg[fcount];
                                 program[pc + 3] = 0;
                                 program[pc + 4] = 195;
                                 program[pc + 5] = 195;
-                                program[pc + 6] = (byte)(christes[fcount] % 256);
-                                program[pc + 7] = (byte)(christes[fcount] / 256);
+                                program[pc + 6] = (byte)(forstack[fcount] % 256);
+                                program[pc + 7] = (byte)(forstack[fcount] / 256);
                                 pc += 8;
-                                program[christes[fcount] + 4] = (byte)(pc % 256);
-                                program[christes[fcount] + 5] = (byte)(pc / 256);
+                                program[forstack[fcount] + 4] = (byte)(pc % 256);
+                                program[forstack[fcount] + 5] = (byte)(pc / 256);
                             }
                             else
                                 errormessage(token, "next", "miss Enter", 1);
@@ -2887,15 +2887,15 @@ namespace SyriFen
                                 {
                                     if (iftype[if1] == '\0')
                                     {
-                                        program[fostack[if1] + 4] = (byte)(pc % 256);
-                                        program[fostack[if1] + 4 + 1] = (byte)(pc / 256);
+                                        program[ifstack[if1] + 4] = (byte)(pc % 256);
+                                        program[ifstack[if1] + 4 + 1] = (byte)(pc / 256);
                                     }
                                     else
                                     {
 
                                         if3--;
-                                        program[fesor[if3] + 2] = (byte)(pc % 256);
-                                        program[fesor[if3] + 3] = (byte)(pc / 256);
+                                        program[elsestack[if3] + 2] = (byte)(pc % 256);
+                                        program[elsestack[if3] + 3] = (byte)(pc / 256);
 
                                     }
                                     endlinecount++;
@@ -2919,13 +2919,13 @@ namespace SyriFen
                                 else
                                 {
                                     iftype[if1 - 1] = 'e';
-                                    fesor[if3] = pc;
+                                    elsestack[if3] = pc;
                                     if3++;
                                     program[pc] = 195;
                                     program[pc + 1] = 195;
                                     pc += 4;
-                                    program[fostack[if1 - 1] + 4] = (byte)(pc % 256);
-                                    program[fostack[if1 - 1] + 4 + 1] = (byte)(pc / 256);
+                                    program[ifstack[if1 - 1] + 4] = (byte)(pc % 256);
+                                    program[ifstack[if1 - 1] + 4 + 1] = (byte)(pc / 256);
                                     endlinecount++;
                                 }
                             }
@@ -3088,7 +3088,7 @@ namespace SyriFen
                         else if (string.Compare(token, "if", true) == 0)
                         {
                             iftype[if1] = '\0';
-                            fostack[if1] = pc;
+                            ifstack[if1] = pc;
                             if1++;
                             token = nexttoken(text, ref inputpc);
                             if (tokentype(token) == 'r')
@@ -3214,7 +3214,7 @@ namespace SyriFen
                         else if (string.Compare(token, "iftouch", true) == 0)
                         {
                             iftype[if1] = '\0';
-                            fostack[if1] = pc;
+                            ifstack[if1] = pc;
                             if1++;
                             token = nexttoken(text, ref inputpc);
                             if (token == ".")
@@ -3265,7 +3265,7 @@ namespace SyriFen
                         else if (string.Compare(token, "ifline", true) == 0)
                         {
                             iftype[if1] = '\0';
-                            fostack[if1] = pc;
+                            ifstack[if1] = pc;
                             if1++;
                             token = nexttoken(text, ref inputpc);
                             if (token == ".")
@@ -3398,7 +3398,7 @@ namespace SyriFen
                         else if (string.Compare(token, "if7line", true) == 0)
                         {
                             iftype[if1] = '\0';
-                            fostack[if1] = pc;
+                            ifstack[if1] = pc;
                             if1++;
                             token = nexttoken(text, ref inputpc);
                             if (token == ".")
@@ -3537,7 +3537,7 @@ namespace SyriFen
                         else if (string.Compare(token, "if4line", true) == 0)
                         {
                             iftype[if1] = '\0';
-                            fostack[if1] = pc;
+                            ifstack[if1] = pc;
                             if1++;
                             token = nexttoken(text, ref inputpc);
                             if (token == ".")
@@ -3676,7 +3676,7 @@ namespace SyriFen
                         else if (string.Compare(token, "iflight", true) == 0)
                         {
                             iftype[if1] = '\0';
-                            fostack[if1] = pc;
+                            ifstack[if1] = pc;
                             if1++;
                             token = nexttoken(text, ref inputpc);
                             if (token == ".")
@@ -3811,7 +3811,7 @@ namespace SyriFen
                         else if (string.Compare(token, "if4light", true) == 0)
                         {
                             iftype[if1] = '\0';
-                            fostack[if1] = pc;
+                            ifstack[if1] = pc;
                             if1++;
                             token = nexttoken(text, ref inputpc);
                             if (token == ".")
@@ -3950,7 +3950,7 @@ namespace SyriFen
                         else if (string.Compare(token, "ifclap", true) == 0)
                         {
                             iftype[if1] = '\0';
-                            fostack[if1] = pc;
+                            ifstack[if1] = pc;
                             if1++;
                             token = nexttoken(text, ref inputpc);
                             if (tokentype(token) == 'i')
@@ -4013,7 +4013,7 @@ namespace SyriFen
                         else if (string.Compare(token, "iffar", true) == 0)
                         {
                             iftype[if1] = '\0';
-                            fostack[if1] = pc;
+                            ifstack[if1] = pc;
                             if1++;
                             token = nexttoken(text, ref inputpc);
                             if (token == ".")
@@ -4152,7 +4152,7 @@ namespace SyriFen
                         else if (string.Compare(token, "iffire", true) == 0)
                         {
                             iftype[if1] = '\0';
-                            fostack[if1] = pc;
+                            ifstack[if1] = pc;
                             if1++;
                             token = nexttoken(text, ref inputpc);
                             if (token == ".")
