@@ -2350,31 +2350,31 @@ namespace SyriFen
                                 token = nexttoken(text, ref inputpc);
                                 if (tokentype(token) == 'i')
                                 {
-                                    int tet = getint(token);
+                                    int inputnum = getint(token);
                                     int temp1 = 0;
 
-                                    if (tet == 1)
+                                    if (inputnum == 1)
                                     {
                                         if (module1 == 62 || module2 == 62)
                                             temp1 = 24;
                                         else if (module1 == 61 || module2 == 61)
                                             temp1 = 28;
                                     }
-                                    else if (tet == 2)
+                                    else if (inputnum == 2)
                                     {
                                         if (module1 == 62 || module2 == 62)
                                             temp1 = 19;
                                         else if (module1 == 61 || module2 == 61)
                                             temp1 = 25;
                                     }
-                                    else if (tet == 3)
+                                    else if (inputnum == 3)
                                     {
                                         if (module1 == 62 || module2 == 62)
                                             temp1 = 22;
                                         else if (module1 == 61 || module2 == 61)
                                             temp1 = 26;
                                     }
-                                    else if (tet == 4)
+                                    else if (inputnum == 4)
                                     {
                                         if (module1 == 62 || module2 == 62)
                                             temp1 = 23;
@@ -2385,7 +2385,7 @@ namespace SyriFen
                                     token = nexttoken(text, ref inputpc);
                                     if (tokentype(token) == 'i')
                                     {
-                                        int tettemp = getint(token);
+                                        int onoff = getint(token);
                                         token = nexttoken(text, ref inputpc);
                                         if (token == "then")
                                         {
@@ -2395,9 +2395,9 @@ namespace SyriFen
                                                 endlinecount++;
                                                 //---------------------------------
                                                 program[pc] = 182;
-                                                if (tettemp == 1)
+                                                if (onoff == 1)
                                                     program[pc + 1] = 0;
-                                                else if (tettemp == 0)
+                                                else if (onoff == 0)
                                                     program[pc + 1] = 1;
                                                 program[pc + 2] = (byte)temp1;
                                                 program[pc + 3] = 255;
@@ -2514,43 +2514,43 @@ namespace SyriFen
                                     token = nexttoken(text, ref inputpc);
                                     if (tokentype(token) == 'i')
                                     {
-                                        int ffee = getint(token);
+                                        int reg = getint(token);
                                         token = nexttoken(text, ref inputpc);
                                         if (token == "=")
                                         {
                                             token = nexttoken(text, ref inputpc);
                                             if (tokentype(token) == 'i')
                                             {
-                                                int ffee1 = getint(token);
+                                                int count = getint(token);
                                                 token = nexttoken(text, ref inputpc);
                                                 if (tokentype(token) == 'e')
                                                 {
                                                     endlinecount++;
-                                                    if (ffee > 20)
+                                                    if (reg > 20)
                                                     {
                                                         errormessage(token, "for", "there are just 1-20 registers", 1);
                                                     }
                                                     else
                                                     {
                                                         program[pc] = 184;
-                                                        program[pc + 1] = (byte)ffee;
+                                                        program[pc + 1] = (byte)reg;
                                                         program[pc + 2] = 255;
                                                         program[pc + 3] = 0;
-                                                        program[pc + 4] = (byte)(ffee1 % 256);
-                                                        program[pc + 5] = (byte)(ffee1 / 256);
+                                                        program[pc + 4] = (byte)(count % 256);
+                                                        program[pc + 5] = (byte)(count / 256);
                                                         program[pc + 6] = 0;
                                                         program[pc + 7] = 0;
                                                         pc += 8;
                                                         program[pc] = 183;
                                                         program[pc + 1] = 0;
-                                                        program[pc + 2] = (byte)ffee;
+                                                        program[pc + 2] = (byte)reg;
                                                         program[pc + 3] = 255;
                                                         program[pc + 4] = 0;
                                                         program[pc + 5] = 0;
                                                         program[pc + 6] = 0;
                                                         program[pc + 7] = 0;
                                                         forstack[fcount] = pc;
-                                                        forreg[fcount] = ffee;
+                                                        forreg[fcount] = reg;
                                                         fcount++;
                                                         pc += 8;
                                                     }
@@ -2566,26 +2566,26 @@ namespace SyriFen
                                                     token = nexttoken(text, ref inputpc);
                                                     if (tokentype(token) == 'i')
                                                     {
-                                                        int ffee2 = getint(token);
+                                                        int countreg = getint(token);
                                                         token = nexttoken(text, ref inputpc);
                                                         if (tokentype(token) == 'e')
                                                         {
                                                             endlinecount++;
                                                             program[pc] = 184;
-                                                            program[pc + 1] = (byte)ffee;
+                                                            program[pc + 1] = (byte)reg;
                                                             program[pc + 2] = 254;
-                                                            program[pc + 3] = (byte)(ffee2);
+                                                            program[pc + 3] = (byte)(countreg);
                                                             pc += 4;
                                                             program[pc] = 183;
                                                             program[pc + 1] = 0;
-                                                            program[pc + 2] = (byte)ffee;
+                                                            program[pc + 2] = (byte)reg;
                                                             program[pc + 3] = 255;
                                                             program[pc + 4] = 0;
                                                             program[pc + 5] = 0;
                                                             program[pc + 6] = 0;
                                                             program[pc + 7] = 0;
                                                             forstack[fcount] = pc;
-                                                            forreg[fcount] = ffee;
+                                                            forreg[fcount] = reg;
                                                             fcount++;
                                                             pc += 8;
                                                         }
