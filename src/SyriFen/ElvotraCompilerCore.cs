@@ -378,16 +378,14 @@ namespace SyriFen
 
         private bool firstview(string text)
         {
-            int if1, if2, firstfor, ffor;
+            int if1, firstfor;
             char[] iftype = new char[1000];
             error = 0;
             pc = 0;
             inputpc = 0;
 
             if1 = 0;
-            if2 = 0;
             firstfor = 0;
-            ffor = 0;
             endlinecount = 0;
             tab_index = 0;
             string token = "";
@@ -833,7 +831,6 @@ namespace SyriFen
                                 {
                                     errormessage(token, "endif", "miss match endif", 0);
                                 }
-                                if2 = if1;
                                 endlinecount++;
                             }
                             else errormessage(token, "endif", "miss enter", 1);
@@ -2088,7 +2085,6 @@ namespace SyriFen
         {
             int if1, if3, fcount;
             char[] iftype = new char[1000];
-            char pointertoken;
             int[] ifstack = new int[200];
             int[] forreg = new int[200];
             int[] elsestack = new int[200];
@@ -2104,8 +2100,7 @@ namespace SyriFen
             endlinecount = 0;
             while ((token = nexttoken(text, ref inputpc)) != "end")
             {
-                pointertoken = tokentype(token);
-                switch (pointertoken)
+                switch (tokentype(token))
                 {
                     case 'c':
                         /* moving elvotra */
