@@ -85,7 +85,7 @@ namespace SyriFen
             if (firstview(text) == true)
             {
                 a = pc;
-                if (seccendview(text) == true)
+                if (secondview(text) == true)
                 {
                     if (a != pc)
                     {
@@ -2081,7 +2081,7 @@ namespace SyriFen
             else return false;
         }
 
-        private bool seccendview(string text)
+        private bool secondview(string text)
         {
             int if1, if3, fcount;
             char[] iftype = new char[1000];
