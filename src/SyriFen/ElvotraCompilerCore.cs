@@ -2841,8 +2841,8 @@ namespace SyriFen
                                 {
                                     endlinecount++;
                                     int tt = 0;
-                                    int tt1;
-                                    tt1 = 0;
+                                    int found;
+                                    found = 0;
                                     for (tt = 0; (tt < tab_index); tt++)
                                     {
                                         if (tab[tt].s == token)
@@ -2852,14 +2852,14 @@ namespace SyriFen
                                             program[pc + 2] = (byte)(tab[tt].addres % 256);
                                             program[pc + 3] = (byte)(tab[tt].addres / 256);
                                             pc = pc + 4;
-                                            tt1++;
+                                            found++;
                                         }
                                     }
-                                    if (tt1 == 0)
+                                    if (found == 0)
                                     {
                                         errormessage(token, "goto", "cannot find label", 0);
                                     }
-                                    else if (tt1 > 1)
+                                    else if (found > 1)
                                     {
                                         errormessage(token, "goto", "same label", 0);
                                     }
@@ -2932,39 +2932,39 @@ namespace SyriFen
                         /********elvotra*******/
                         else if (string.Compare(token, "elvotra", true) == 0)
                         {
-                            int rov1, rov2;
+                            int move, value;
                             token = nexttoken(text, ref inputpc);
                             if (tokentype(token) == 'i')
                             {
-                                rov1 = getint(token);
+                                move = getint(token);
                                 token = nexttoken(text, ref inputpc);
                                 if (token == "=")
                                 {
                                     token = nexttoken(text, ref inputpc);
                                     if (tokentype(token) == 'i')
                                     {
-                                        rov2 = getint(token);
+                                        value = getint(token);
                                         int rpcf1 = 0;
                                         int rpcb1 = 0;
-                                        if (rov1 == 0)
+                                        if (move == 0)
                                         {
-                                            rpcf1 = rov2;
-                                            rpcb1 = rov2;
+                                            rpcf1 = value;
+                                            rpcb1 = value;
                                         }
-                                        else if (rov1 == 1)
+                                        else if (move == 1)
                                         {
-                                            rpcf1 = -1 * rov2;
-                                            rpcb1 = -1 * rov2;
+                                            rpcf1 = -1 * value;
+                                            rpcb1 = -1 * value;
                                         }
-                                        else if (rov1 == 2)
+                                        else if (move == 2)
                                         {
-                                            rpcf1 = -1 * rov2;
-                                            rpcb1 = rov2;
+                                            rpcf1 = -1 * value;
+                                            rpcb1 = value;
                                         }
-                                        else if (rov1 == 3)
+                                        else if (move == 3)
                                         {
-                                            rpcf1 = rov2;
-                                            rpcb1 = -1 * rov2;
+                                            rpcf1 = value;
+                                            rpcb1 = -1 * value;
                                         }
 
                                         int rpcf2 = rpcf1;
@@ -3007,33 +3007,33 @@ namespace SyriFen
                                             token = nexttoken(text, ref inputpc);
                                             if (tokentype(token) == 'i')
                                             {
-                                                rov2 = getint(token);
+                                                value = getint(token);
                                                 token = nexttoken(text, ref inputpc);
-                                                if (rov2 > 20)
+                                                if (value > 20)
                                                 {
                                                     errormessage(token, "elvotra", "there are just 1-20 registers", 5);
                                                 }
                                                 int rpcf = 0;
                                                 int rpcb = 0;
                                                 int prcl = 0;
-                                                if (rov1 == 0)
+                                                if (move == 0)
                                                 {
-                                                    rpcf = rov2;
-                                                    rpcb = rov2;
+                                                    rpcf = value;
+                                                    rpcb = value;
                                                 }
-                                                else if (rov1 == 1)
+                                                else if (move == 1)
                                                 {
                                                     rpcf = prcl;
                                                     rpcb = prcl;
                                                 }
-                                                else if (rov1 == 2)
+                                                else if (move == 2)
                                                 {
                                                     rpcf = prcl;
-                                                    rpcb = rov2;
+                                                    rpcb = value;
                                                 }
-                                                else if (rov1 == 3)
+                                                else if (move == 3)
                                                 {
-                                                    rpcf = rov2;
+                                                    rpcf = value;
                                                     rpcb = prcl;
                                                 }
                                                 if (tokentype(token) == 'e')
@@ -3042,7 +3042,7 @@ namespace SyriFen
                                                     int rpcr = 256;
                                                     program[pc] = 186;
                                                     program[pc + 1] = (byte)(prcl);
-                                                    program[pc + 2] = (byte)(rov2);
+                                                    program[pc + 2] = (byte)(value);
                                                     program[pc + 3] = 255;
                                                     program[pc + 4] = 0;
                                                     program[pc + 5] = 0;
