@@ -2038,7 +2038,7 @@ namespace SyriFen
                             MessageBox.Show(er.Message, "روبورو", MessageBoxButton.OK, MessageBoxImage.Error);
                         }
                     }
-                    else
+                    if (serialPort == null || serialPort.IsOpen)
                     {
                         string error = "";
                         itemsToCode();
