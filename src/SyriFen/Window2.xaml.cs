@@ -2024,6 +2024,7 @@ namespace SyriFen
         {
             if (par == "load")
             {
+                ElvotraCompilerCore compiler = null;
                 try
                 {
                     if (serialPort != null && !serialPort.IsOpen)
@@ -2043,7 +2044,7 @@ namespace SyriFen
                         string error = "";
                         itemsToCode();
                         code = code.ToLower();
-                        ElvotraCompilerCore compiler = new ElvotraCompilerCore(code, p1, p2);
+                        compiler = new ElvotraCompilerCore(code, p1, p2);
                         if (compiler.Compile())
                         {
                             error_Box.Visibility = System.Windows.Visibility.Hidden;
@@ -2080,8 +2081,10 @@ namespace SyriFen
                         compiler.Close();
                     }
                 }
-                catch
+                catch (Exception er)
                 {
+                    if (compiler != null) compiler.Close();
+                    MessageBox.Show(er.Message, "روبورو", MessageBoxButton.OK, MessageBoxImage.Error);
                 }
             }
             if (par == "new")				//new item
