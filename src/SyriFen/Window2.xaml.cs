@@ -2427,10 +2427,10 @@ namespace SyriFen
                         s = s + "صبر ";
                         break;
                     case "waitsecond":
-                        s = s + "صبر به ثانیه";
+                        s = s + "صبر به ثانیه ";
                         break;
                     case "waitmin":
-                        s = s + "صبر به دقیقه";
+                        s = s + "صبر به دقیقه ";
                         break;
                     case "iffire":
                         s = s + "اگر حسگر 4 آتش ";
